@@ -32,6 +32,8 @@ public abstract class Play
 
     protected static T Find<T>(string name) => Player.objects.First(o => o.name == name).GetComponent<T>();
 
+    protected static bool Active(string name) => Player.objects.First(o => o.name == name).activeSelf;
+
     // A round from Hole01, going on at hole n.
     protected static void ToHole(int n)
     {
@@ -46,6 +48,6 @@ public abstract class Play
 
     protected static Rigidbody Ball => Game.ball.GetComponent<Rigidbody>();
 
-    protected static bool Aiming => Ball.isKinematic && Shows("[GameScreen]") && Find<Camera>("AimCamera").gameObject.activeSelf
-        && !Find<Camera>("RollCamera").gameObject.activeSelf && Find<resetAimAnim>("AimingArrows").gameObject.activeSelf;
+    // The ball frozen, the game screen, the arrows and the aim camera on, the roll camera off.
+    protected static bool Aiming => Ball.isKinematic && Shows("[GameScreen]") && Active("AimCamera") && Active("AimingArrows") && !Active("RollCamera");
 }
