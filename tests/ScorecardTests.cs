@@ -4,13 +4,13 @@ using Xunit;
 public class ScorecardTests : Play
 {
     [Theory]
-    [InlineData(1, 1, 0, 0, 0)]   // an ace on a par 4 is an ace and nothing else
-    [InlineData(2, 0, 1, 0, 0)]   // eagle
-    [InlineData(8, 0, 0, 1, 0)]   // quadruple bogey
-    [InlineData(9, 0, 0, 0, 0)]   // past +4 only the round counts it
-    public void HoleCountsByStrokesAgainstPar(int strokes, int aces, int eagles, int quadrupleBogeys, int others)
+    [InlineData(1, 1, 1, 0, 0, 0)]   // an ace on a par 3 is -2, but counts as an ace and nothing else
+    [InlineData(2, 2, 0, 1, 0, 0)]   // eagle on a par 4
+    [InlineData(2, 8, 0, 0, 1, 0)]   // quadruple bogey
+    [InlineData(2, 9, 0, 0, 0, 0)]   // past +4 only the round counts it
+    public void HoleCountsByStrokesAgainstPar(int hole, int strokes, int aces, int eagles, int quadrupleBogeys, int others)
     {
-        ToHole(2);
+        ToHole(hole);
         Game.scorecard.scoreThisHole = strokes;
         Game.scorecard.updateStatsForThisHole();
 
