@@ -40,11 +40,7 @@ public class GameMenu : MonoBehaviour
     }
 
 
-    /// <summary>
-    /// Lowercase update is not a Unity message, so this method is never called each frame and the
-    /// space key does nothing.
-    /// </summary>
-    private void update()
+    private void Update()
     {
 
         //Stops the game by pressing the spacebar on the PC
@@ -188,7 +184,7 @@ public class GameMenu : MonoBehaviour
         SceneManager.LoadScene(nextSceneIndex + 1);
 
         // Destroys the banner view for an uninterrupted gameplay for the Admob.
-        adsManager.bannerView.Destroy();
+        adsManager.bannerView?.Destroy();
 
         /* Shows the chartboost inerrupt after level 9 to generate revenue where
          advertising is the least disrupted*/

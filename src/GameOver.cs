@@ -21,7 +21,7 @@ public class GameOver : MonoBehaviour {
 		updateLeaderboards();
 		returnToMain();
 		//Destroys any current Admob banner view
-		adsManager.bannerView.Destroy();
+		adsManager.bannerView?.Destroy();
 	}
 
 	//handles leaderboard updates for Google leaderboards and play games services

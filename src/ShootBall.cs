@@ -80,9 +80,8 @@ public class ShootBall : Button
         aimCamera.SetActive(false);
         rollCamera.SetActive(true);
 
-        // These read the button's transform, not the golf ball's.
-        golfBalldeafultPosition = transform.position;
-        golfBalldefaultRotation = transform.rotation;
+        golfBalldeafultPosition = golfBall.transform.position;
+        golfBalldefaultRotation = golfBall.transform.rotation;
         rollCamera.transform.rotation = golfBalldefaultRotation;
     }
 

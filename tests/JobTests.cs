@@ -108,9 +108,10 @@ public class JobTests : Play
     {
         ToHole(1);
         Tee();
-        Do("hold 0.875");
+        Do("drag 100", "hold 0.875");
         Assert.Equal(1, Game.scorecard.scoreThisHole);
-        Assert.InRange(Ball.velocity.z, 18.5f, 19.2f);
+        Assert.Equal(20, Find<Camera>("RollCamera").transform.eulerAngles.y, 3);
+        Assert.InRange(Ball.velocity.magnitude, 18.5f, 19.2f);
         Assert.True(Active("RollCamera") && !Active("AimCamera") && !Active("AimingArrows"));
 
         Game.Start();
@@ -183,6 +184,9 @@ public class JobTests : Play
         Assert.False(Find<AudioSource>("Music").mute);
         Assert.True(!Shows("[PauseMenu]") && Shows("(ShootBall)  (Btn_Pause)  (Btn_takeMax)"));
         Assert.Equal(1, Time.timeScale);
+        Do("key Space");
+        Assert.True(Shows("[PauseMenu]"));
+        Do("click Btn_resume");
 
         Do("click Btn_Pause", "click Btn_mainMenu");
         Assert.StartsWith("== golf_menu", Game.Screen());
@@ -192,7 +196,7 @@ public class JobTests : Play
     [Fact]
     public void Job14_MaxStrokes()
     {
-        ToHole(1);
+        ToHole(9);
         Tee();
         Do("click Btn_Pause", "click Btn_takeMax");
         Assert.True(Shows("Result:  Take Max Strokes") && Shows("Strokes: 10"));
@@ -202,6 +206,9 @@ public class JobTests : Play
         Assert.False(Shows("[Scoreboard]"));
         Do("wait 0.1");
         Assert.True(Shows("[Scoreboard]"));
+        Do("click Btn_nextScene");
+        Assert.StartsWith("== Hole10", Game.Screen());
+        Assert.Contains("Chartboost interstitial at HomeScreen shown", Printed);
     }
 
     [Fact]
@@ -226,6 +233,11 @@ public class JobTests : Play
         Assert.True(Shows("BestScore: 1  LastScore: 1"));
         Do("click Btn_Stats");
         Assert.True(Shows("HoleInOnes: 1"));
+
+        ToHole(18);
+        Do("click Btn_takeMax", "wait 3", "click gameOver");
+        Assert.StartsWith("== golf_menu", Game.Screen());
+        Assert.Equal((10, 1), (PlayerPrefs.GetInt("lastScore"), PlayerPrefs.GetInt("bestScore")));
     }
 
     [Fact]
