@@ -11,11 +11,12 @@ using UnityEngine.UI;
 
 public static class Game
 {
-    // What the active scene shows: its panels, and on a hole the ball, the scorecard and the shoot button.
+    // What the active scene shows: its panels, and on a hole the ball, the scorecard, the shoot button and the music.
     public static readonly List<GameObject> panels = new List<GameObject>();
     public static Transform ball;
     public static Scorecard scorecard;
     public static ShootBall shootButton;
+    public static AudioSource music;
     static bool quit;
 
     static Game()
@@ -104,7 +105,7 @@ public static class Game
 
     public static string Screen()
     {
-        string lines = "== " + SceneManager.GetActiveScene().name + (ball == null ? "" : $"  ball {ball.position}  strokes {scorecard.scoreThisHole}");
+        string lines = "== " + SceneManager.GetActiveScene().name + (ball == null ? "" : $"  ball {ball.position}  strokes {scorecard.scoreThisHole}  music " + (music.mute ? "muted" : music.volume.ToString(CultureInfo.InvariantCulture)));
         foreach (GameObject panel in panels.Where(p => p.activeInHierarchy))
             lines += $"\n[{panel.name}] " + string.Join("  ", panel.GetComponentsInChildren<Text>().Select(t => t.gameObject.name + ": " + t.text)
                 .Concat(panel.GetComponentsInChildren<Button>().Select(b => "(" + b.gameObject.name + (b.interactable ? ")" : " off)"))));

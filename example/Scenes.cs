@@ -204,6 +204,7 @@ public static class Scenes
         Game.ball = ballObject.transform;
         Game.scorecard = scorecard;
         Game.shootButton = shoot;
+        Game.music = music;
     }
 
     static GameObject Panel(string name, bool active)

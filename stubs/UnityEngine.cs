@@ -199,7 +199,7 @@ namespace UnityEngine
     }
 
     public enum TouchPhase { Began, Moved, Ended }
-    public enum KeyCode { Escape = 27, Space = 32 }
+    public enum KeyCode { Escape, Space }
 
     public struct Touch
     {

@@ -179,9 +179,9 @@ public class JobTests : Play
         Assert.True(Shows("[PauseMenu]") && Shows("(ShootBall off)  (Btn_Pause off)  (Btn_takeMax off)"));
         Assert.Equal(0, Time.timeScale);
         Do("click Btn_audio");
-        Assert.True(Find<AudioSource>("Music").mute);
+        Assert.True(Shows("music muted"));
         Do("click Btn_audio", "click Btn_resume");
-        Assert.False(Find<AudioSource>("Music").mute);
+        Assert.True(Shows("music 0.8"));
         Assert.True(!Shows("[PauseMenu]") && Shows("(ShootBall)  (Btn_Pause)  (Btn_takeMax)"));
         Assert.Equal(1, Time.timeScale);
         Do("key Space");
@@ -244,10 +244,9 @@ public class JobTests : Play
     public void Job17_AudioVolume()
     {
         ToHole(1);
-        AudioSource music = Find<AudioSource>("Music");
-        Assert.Equal(0.8f, music.volume);
+        Assert.True(Shows("music 0.8"));
         PlayerPrefs.SetFloat("AudioVolume", 0.5f);
         Do("click updateVolume");
-        Assert.Equal(0.4f, music.volume);
+        Assert.True(Shows("music 0.4"));
     }
 }
