@@ -33,7 +33,7 @@ public class GameOver : MonoBehaviour {
 		
 		//Updates the aces leaderboard for most aces
 		Social.ReportScore(leaderboardAce, "LEADERBOARD_ACES_ID", (bool success) => {
-			Debug.Log("Update Aces Leaderboard Success");	
+			Debug.Log("Update Aces Leaderboard " + (success ? "Success" : "Failed"));	
 		});
 
 
@@ -42,7 +42,7 @@ public class GameOver : MonoBehaviour {
 
 		//Updates the low score leaderboard	
 		Social.ReportScore(leaderboardLowScore, "LEADERBOARD_LOW_SCORES_ID", (bool success) => {
-			Debug.Log("Update LowScores  Leaderboard Success");	
+			Debug.Log("Update LowScores  Leaderboard " + (success ? "Success" : "Failed"));	
 		});
 
 		//Stores the player pref for birdies
@@ -50,7 +50,7 @@ public class GameOver : MonoBehaviour {
 		
 		//Updates the birdies leaderboard
 		Social.ReportScore(leaderboardBirdies, "LEADERBOARD_BIRDIES_ID", (bool success) => {
-			Debug.Log("Update Birdies Leaderboard Success");	
+			Debug.Log("Update Birdies Leaderboard " + (success ? "Success" : "Failed"));	
 		});
 
 
@@ -59,7 +59,7 @@ public class GameOver : MonoBehaviour {
 
 		//Updates the round under par leaderboard 
 		Social.ReportScore(leaderboardRoundsUnderPar, "LEADERBOARD_ROUNDS_UNDER_PAR_ID", (bool success) => {
-			Debug.Log("Update Rounds Under Par Leaderboard Success");	
+			Debug.Log("Update Rounds Under Par Leaderboard " + (success ? "Success" : "Failed"));	
 		});
 
 	}

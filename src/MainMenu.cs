@@ -46,8 +46,8 @@ public class MainMenu : MonoBehaviour
         
         // Authenticates the platform!
         Social.localUser.Authenticate((bool success) => {
-            signInStatusText.text = "Sign Out";
-            authStatusText.text = "" + Social.localUser.userName;
+            signInStatusText.text = success ? "Sign Out" : "Sign In";
+            authStatusText.text = success ? "" + Social.localUser.userName : "Not Signed In";
         });
 
     }

@@ -52,7 +52,7 @@ public class RollCamMobile : MonoBehaviour
                 rotY += deltaX * Time.deltaTime * rotSpeed * dir;
 
                 //Reorient the camera towards the hole for gameplay!
-                transform.eulerAngles = new Vector3(0, rotY, 0);
+                transform.eulerAngles = new Vector3(origRot.x, rotY, origRot.z);
 
             }
             //Touch is over, reset the initial touch for the next move
