@@ -72,14 +72,14 @@ public class GameOver : MonoBehaviour {
 
         //Stores the last score into the player preferences.
         PlayerPrefs.SetInt("lastScore", (Scorecard.scoreThisRound));
-        int leaderboardLastScore = PlayerPrefs.GetInt("bestScore");
+        int bestScore = PlayerPrefs.GetInt("bestScore");
 
         //Sets the best score for this run / game.
-        if (leaderboardLastScore == 0)
+        if (bestScore == 0)
         {
             PlayerPrefs.SetInt("bestScore", (Scorecard.scoreThisRound));
         }
-        if (Scorecard.scoreThisRound < leaderboardLastScore)
+        if (Scorecard.scoreThisRound < bestScore)
         {
 
             PlayerPrefs.SetInt("bestScore", (Scorecard.scoreThisRound));

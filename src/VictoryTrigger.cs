@@ -128,18 +128,18 @@ public class VictoryTrigger : MonoBehaviour
         Debug.Log("Play Stat Audio");
 
         //Stores the score and par.
-        int aceRound = scorecardScript.scoreThisHole;
+        int strokesThisHole = scorecardScript.scoreThisHole;
         // scoreToPar is strokes minus par, e.g. 2 strokes on a par 3 gives -1, a birdie.
         int par = parScript.getPar();
-        int scoreToPar = aceRound - par;
+        int scoreToPar = strokesThisHole - par;
     
         /* Plays the stat audio. Handles the stats of:
             ace / hole in one, eagle, birdie, par, bogey, double bogey, 
             triple bogey and quadruple bogey */
-        if(aceRound == 1) {audioSource.PlayOneShot(holeInOne);}
+        if(strokesThisHole == 1) {audioSource.PlayOneShot(holeInOne);}
         // A 1-stroke hole on a par 3 is also -2, so the ace check keeps it from playing the eagle
         // sound on top of the hole-in-one sound.
-        if(scoreToPar == -2 && aceRound != 1) {audioSource.PlayOneShot(eagle);}
+        if(scoreToPar == -2 && strokesThisHole != 1) {audioSource.PlayOneShot(eagle);}
         if(scoreToPar == -1) 
         {
             audioSource = GetComponent<AudioSource>();
@@ -168,58 +168,58 @@ public class VictoryTrigger : MonoBehaviour
         //Stores how may rounds completed, how many rounds under up, how many rounds
         int roundsCompleted = PlayerPrefs.GetInt("CompletedRounds");
         int roundsUnderPar = PlayerPrefs.GetInt("RoundsUnderPar");
-        int acesThisRound = PlayerPrefs.GetInt("HoleInOnes");
-        int eaglesThisRound = PlayerPrefs.GetInt("Eagles");
-        int birdiesThisRound = PlayerPrefs.GetInt("Birdies");
+        int acesThisTotal = PlayerPrefs.GetInt("HoleInOnes");
+        int eaglesThisTotal = PlayerPrefs.GetInt("Eagles");
+        int birdiesThisTotal = PlayerPrefs.GetInt("Birdies");
 
         /* Handling achievements that are based on holes in one, eagles and rounds under par */
         /*-----------------------------------------------------------------------------*/      
-         if(acesThisRound >= 1)
+         if(acesThisTotal >= 1)
         { 
             // The string is passed as the achievement id as it stands, so it must match an id the
             // game service knows.
             Social.ReportProgress("ACHIEVEMENT_FIRST_HOLE_IN_ONE_ID", 100.0f, (bool success) => {});
         }
-        if(acesThisRound >= 10)
+        if(acesThisTotal >= 10)
         {
             Social.ReportProgress("ACHIEVEMENT_10_HOLE_IN_ONES_ID", 100.0f, (bool success) => {});
         }
-        if(acesThisRound >= 25) 
+        if(acesThisTotal >= 25) 
         {
             Social.ReportProgress("ACHIEVEMENT_25_HOLE_IN_ONES_ID", 100.0f, (bool success) => {
             });
         }
-        if(acesThisRound >= 50)
+        if(acesThisTotal >= 50)
         {
             Social.ReportProgress("ACHIEVEMENT_50_HOLE_IN_ONES_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(acesThisRound >= 75)
+        if(acesThisTotal >= 75)
         {
             Social.ReportProgress("ACHIEVEMENT_75_HOLE_IN_ONES_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(acesThisRound >= 100)
+        if(acesThisTotal >= 100)
         {
             Social.ReportProgress("ACHIEVEMENT_100_HOLE_IN_ONES_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(eaglesThisRound >= 1)
+        if(eaglesThisTotal >= 1)
         {
             Social.ReportProgress("ACHIEVEMENT_FIRST_EAGLE_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(eaglesThisRound >= 10)
+        if(eaglesThisTotal >= 10)
         {
             Social.ReportProgress("ACHIEVEMENT_10_EAGLES_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(eaglesThisRound >= 25)
+        if(eaglesThisTotal >= 25)
         {
             Social.ReportProgress("ACHIEVEMENT_25_EAGLES_ID", 100.0f, (bool success) => {
             });
@@ -292,43 +292,43 @@ public class VictoryTrigger : MonoBehaviour
 
         /* Handling achievements that are based on birdies */
         /*-----------------------------------------------------------------------------*/
-        if(birdiesThisRound >= 1)
+        if(birdiesThisTotal >= 1)
         {
             Social.ReportProgress("ACHIEVEMENT_FIRST_BIRDIE_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(birdiesThisRound >= 25)
+        if(birdiesThisTotal >= 25)
         {
             Social.ReportProgress("ACHIEVEMENT_25_BIRDIES_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(birdiesThisRound >= 50)
+        if(birdiesThisTotal >= 50)
         {
              Social.ReportProgress("ACHIEVEMENT_50_BIRDIES_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(birdiesThisRound >= 75)
+        if(birdiesThisTotal >= 75)
         {
             Social.ReportProgress("ACHIEVEMENT_75_BIRDIES_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(birdiesThisRound >= 100)
+        if(birdiesThisTotal >= 100)
         {
             Social.ReportProgress("ACHIEVEMENT_100_BIRDIES_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(birdiesThisRound >= 500)
+        if(birdiesThisTotal >= 500)
         {
             Social.ReportProgress("ACHIEVEMENT_500_BIRDIES_ID", 100.0f, (bool success) => {
             });
 
         }
-        if(birdiesThisRound >= 1000)
+        if(birdiesThisTotal >= 1000)
         {
             Social.ReportProgress("ACHIEVEMENT_1000_BIRDIES_ID", 100.0f, (bool success) => {
             });
