@@ -89,10 +89,8 @@ public class BallScript : MonoBehaviour
     /// </summary>
     public void LateUpdate()
     {
-        float t = Time.deltaTime;
-
         //start our logic
-        handleAction(t);
+        handleAction(Time.deltaTime);
 
         //check for touch input
         if (Input.touchCount > 0)

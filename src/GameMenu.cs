@@ -106,7 +106,7 @@ public class GameMenu : MonoBehaviour
 
         //Resumes the time of the game and prompts the scorecard message.
         Time.timeScale = 1;
-        scorecard.InTheHoleText.text = " Take Max Strokes"; ;
+        scorecard.InTheHoleText.text = " Take Max Strokes";
         // The displayed count is fixed at 10, the maximum strokes for a hole.
         StrokesText.text = "10";
         scorecard.takeMaxStrokes();
@@ -180,8 +180,7 @@ public class GameMenu : MonoBehaviour
 
         /* Gets the build index and loads the next scene according to this
          build index. */
-        int nextSceneIndex = SceneManager.GetActiveScene().buildIndex;
-        SceneManager.LoadScene(nextSceneIndex + 1);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
 
         // Destroys the banner view for an uninterrupted gameplay for the Admob.
         adsManager.bannerView?.Destroy();

@@ -33,8 +33,6 @@ public class ShootBall : Button
 
     void LateUpdate()
     {
-        float t = Time.deltaTime;
-
         // SHOOT THE BALL
 
         // If mouse down/finger pressed, charge up the shot
